@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Call_UI_Replay : MonoBehaviour {
+
+	void OnMouseDown() {
+		// The root handles this by button name; without CheckMenuFaild the call logs an error.
+		transform.root.SendMessage("CheckMenuFaild", name);
+	}
+}
