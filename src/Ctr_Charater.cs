@@ -453,6 +453,27 @@ public class Ctr_Charater : MonoBehaviour
         posX = pos.x; posY = pos.y;
     }
 
+    // The CheckTrigger scripts report a blocked side: true on enter, false on exit.
+    void OnSetWillUp(bool will)
+    {
+        willUp = will;
+    }
+
+    void OnSetWillDown(bool will)
+    {
+        willDown = will;
+    }
+
+    void OnSetWillLeft(bool will)
+    {
+        willLeft = will;
+    }
+
+    void OnSetWillRight(bool will)
+    {
+        willRight = will;
+    }
+
     /// <summary>
     /// Starts the cry state; lasttime marks the start of the 2-second delay before the fail screen.
     /// </summary>

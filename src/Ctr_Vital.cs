@@ -61,12 +61,12 @@ public class Ctr_Vital : MonoBehaviour {
     public void deactiveCir() {
         if (!hasDeActiveCir)
         {
-            // Runs through CurrLevel inclusive, so ArryNum needs at least CurrLevel + 1 entries.
-            for (int i = 0; i <= CurrLevel; i++) {
+            // Stops before CurrLevel, like Start: only the unlocked buttons are touched.
+            for (int i = 0; i < CurrLevel; i++) {
                 ArryNum[i].SetActive(false);
             }
         }else{
-            for (int i = 0; i <= CurrLevel; i++) {
+            for (int i = 0; i < CurrLevel; i++) {
                 ArryNum[i].SetActive(true);
             }
         }

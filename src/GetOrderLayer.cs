@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Each start with a saved count above zero raises the sprite, adds a trigger and spends one count.
