@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,5 +16,18 @@ public abstract class GameTest
 	protected static GameObject Make(string name, string tag = "Untagged", GameObject parent = null)
 	{
 		return Round.Make(name, tag, parent);
+	}
+
+	protected static GameObject[] Objects(string name, int count, GameObject parent = null)
+	{
+		return Enumerable.Range(1, count).Select(i => Make(name + i, "Untagged", parent)).ToArray();
+	}
+
+	/// <summary>The sound object every button asks for its click.</summary>
+	protected static SoundControl Sound()
+	{
+		var sound = Make("Sound", "T_Sound");
+		sound.AddComponent<AudioSource>();
+		return sound.AddComponent<SoundControl>();
 	}
 }
