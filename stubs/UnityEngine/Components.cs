@@ -4,7 +4,6 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool isTrigger;
 	}
 
 	public class Collider2D : Behaviour

@@ -133,7 +133,7 @@ namespace UnityEngine
 					bool met = box != null ? MeetsBox(origin - centre, d, box.size / 2, out t)
 						: circle != null && MeetsCircle(origin - centre, d, circle.radius, out t);
 					if (met && t <= distance && (hit.transform == null || t < hit.distance)) {
-						hit = new RaycastHit2D { transform = go.transform, collider = c, distance = t };
+						hit = new RaycastHit2D { transform = go.transform, distance = t };
 					}
 				}
 			}
