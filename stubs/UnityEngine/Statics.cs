@@ -19,7 +19,7 @@ namespace UnityEngine
 	/// <summary>Int values, written by Save to a plain text file that the next run reads back.</summary>
 	public static class PlayerPrefs
 	{
-		internal static readonly string file = Path.Combine(Path.GetTempPath(), "UnityEngine.PlayerPrefs.txt");
+		static readonly string file = Path.Combine(Path.GetTempPath(), "UnityEngine.PlayerPrefs.txt");
 		static Dictionary<string, int> saved;
 
 		internal static Dictionary<string, int> values
