@@ -21,7 +21,7 @@ Console.WriteLine("stick dragged right: player " + from + " -> " + round.player.
 Host.Enter(round.player, round.cell);
 Host.Tap(round.button);
 Host.Frame();
-var bomb = GameObject.Find("Bomb(Clone)");
+var bomb = GameObject.Find("Bomb");
 Console.WriteLine("bomb put at " + bomb.transform.position + " on the cell at " + round.cell.transform.position);
 
 Host.Wait(4.1f);

@@ -62,7 +62,9 @@ public class Round
 			fire.callEndGame = end.gameObject;
 			fire.Store_EatCoin = coin;
 			fire.ANI = Host.Prefab("CirFire");
-			r.bombPrefab = Host.Prefab("Bomb");
+			// The pack holds the bomb, as ActiveBomp with the multi-bomb buff destroys its parent.
+			var pack = Host.Prefab("Pack");
+			r.bombPrefab = Make("Bomb", "Untagged", pack);
 			r.bombPrefab.AddComponent<CircleCollider2D>().isTrigger = true;
 			r.bombPrefab.AddComponent<ActiveBomp>().callEffect = r.blastPrefab;
 
@@ -73,7 +75,8 @@ public class Round
 			r.anim = Make("Anim", "T_Anicharac", r.player);
 			r.anim.AddComponent<Animator>();
 			r.takeBomp = r.player.AddComponent<TakeBomp>();
-			r.takeBomp.prefat = r.takeBomp.StoreBomp = r.bombPrefab;
+			r.takeBomp.prefat = pack;
+			r.takeBomp.StoreBomp = r.bombPrefab;
 			r.takeBomp.parent = map;
 			r.takeBomp.Ani = Host.Prefab("Light");
 			r.takeBomp.StoreSucc = Host.Prefab("Success");

@@ -6,7 +6,10 @@ public class ChangeCharac : MonoBehaviour {
 	public int CurrCharac;
 
 	void Start () {
-
+		// Starts from the saved choice, the character Ctr_ChooseCharacter shows.
+		if(PlayerPrefs.HasKey("choose")) {
+			sex = PlayerPrefs.GetInt("choose");
+		}
 	}
 	
 	void Update () {
@@ -15,7 +18,7 @@ public class ChangeCharac : MonoBehaviour {
 
 	void OnMouseDown() {
 		GameObject.FindGameObjectWithTag("T_Sound").GetComponent<SoundControl>().PlaySound(soundState.Button);
-		// Saves the choice passed to getSex, which is 0 by default, before loading Ready.
+		// Saves the character shown: the saved choice, or the one last passed to getSex.
 		PlayerPrefs.SetInt("CurrCharac", sex);
 		PlayerPrefs.Save();
 		Application.LoadLevel("Ready");

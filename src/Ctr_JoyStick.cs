@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The on-screen stick. TouchButton on this object forwards the touches; while the touch that
-/// began on the stick moves, the finger's offset from where it began, as a share of the screen
-/// width, goes to Ctr_Cha through CheckPost. Zero means released.
+/// began on the stick moves, the finger's offset from where it began, as a share of the stick's
+/// half width (-1 to 1 across the stick), goes to Ctr_Cha through CheckPost. Zero means released.
 /// </summary>
 public class Ctr_JoyStick : MonoBehaviour {
 
@@ -41,7 +41,7 @@ public class Ctr_JoyStick : MonoBehaviour {
 	void OnTouchMovedAnyWhere() {
 		Touch touch = Input.GetTouch(touchButton.currTouch);
 		if(hasTouch && touch.fingerId == fingerId) {
-			ctr_Player.SendMessage("CheckPost", (touch.position - startPos) / Screen.width);
+			ctr_Player.SendMessage("CheckPost", (touch.position - startPos) / (guiTexture.pixelInset.width / 2));
 		}
 	}
 

@@ -43,14 +43,12 @@ public class Ctr_Monster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every 2 seconds a new direction is picked from the raycasts, then replaced by a random one
-	/// from 1 to 3.
+	/// Every 2 seconds a new direction is picked from the raycasts.
 	/// </summary>
 	void FixedUpdate ()
 	{
 		if(Time.time - _lasttime >= 2){
 			RayCast();
-			index = Random.Range(1, 4);
 			_lasttime = Time.time;
 		}
 		if(!isLockMonster){

@@ -26,13 +26,7 @@ public class Ctr_Ready : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Once the key exists, every frame overwrites it with 4, so the next Start shows element
-		// 3.
-		if(PlayerPrefs.HasKey ("checkItem")) {
-			//lưu lại idem nhân vật
-			PlayerPrefs.SetInt ("checkItem", 4);
-			PlayerPrefs.Save ();
-		}
+	
 	}
 	void checkItem(string nameI) {
 		choosedItem.SetActive(false);

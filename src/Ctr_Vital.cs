@@ -118,9 +118,9 @@ public class Ctr_Vital : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Copies saveMap into "Level" on every frame. Only the values 2 to 9 write it, and it
-        // takes saveMap as it stands, not the larger of the two.
-        if (PlayerPrefs.HasKey("saveMap"))
+        // Copies saveMap into "Level" while it is above the saved Level, so a replayed earlier
+        // stage never locks levels again. Only the values 2 to 9 write it.
+        if (PlayerPrefs.HasKey("saveMap") && PlayerPrefs.GetInt("saveMap") > PlayerPrefs.GetInt("Level"))
         {
             getEndMap = PlayerPrefs.GetInt("saveMap");
         }

@@ -54,12 +54,6 @@ public class TakeBomp : MonoBehaviour {
 		{
 			transf =true;
 		} 
-		if (PlayerPrefs.HasKey ("SaveSpeed")) 
-		{
-			// Speed is re-applied once per start only, no matter how many shoes the saved
-			// SaveSpeed count records.
-			transform.parent.SendMessage("InCreaSpeed");
-		}
 	}
 	
 	

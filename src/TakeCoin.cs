@@ -17,8 +17,6 @@ public class TakeCoin : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// This overwrites any saved balance with 300 each start, so the else branch never runs.
-		PlayerPrefs.SetInt ("C_MarkMonster", 300);
 		if (PlayerPrefs.HasKey ("C_MarkMonster"))
 		{
 			mark_Coin = PlayerPrefs.GetInt("C_MarkMonster");

@@ -158,6 +158,7 @@ public class MenuTests : GameTest
 	{
 		PlayerPrefs.SetInt("Level", 3);
 		LevelSelect(9);
+		Assert.Equal(3, awake.GetMap());
 		Assert.Equal(new[] { true, true, true, false, false, false, false, false, false }, Shown(nums));
 		Assert.Equal(1.7f, nums[2].transform.localScale.x, 3);
 		Host.Tap(nums[1]);
@@ -178,6 +179,9 @@ public class MenuTests : GameTest
 		Assert.Equal(3, awake.GetMap());
 
 		PlayerPrefs.SetInt("saveMap", 4);
+		Host.Frame();
+		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
+		PlayerPrefs.SetInt("saveMap", 2);
 		Host.Frame();
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 	}
@@ -234,8 +238,8 @@ public class MenuTests : GameTest
 	public void ChosenCharacterIsShownSavedAndSpawnedInTheRound()
 	{
 		GameObject boy = null, girl = null, woodG = null, ok = null;
-		Host.Scene(() => {
-			Sound();
+		Sound();
+		System.Action visit = () => Host.Scene(() => {
 			var choose = Make("Choose");
 			boy = Make("Boy", "Untagged", choose);
 			girl = Make("Girl", "Untagged", choose);
@@ -247,10 +251,16 @@ public class MenuTests : GameTest
 			message.ActiveC = new[] { girl };
 			message.callOk = ok;
 		});
+		visit();
 		Host.Frame();
 		Host.Tap(woodG);
 		Assert.Equal(new[] { false, true }, Shown(new[] { boy, girl }));
 		Assert.Equal(2, PlayerPrefs.GetInt("choose"));
+
+		Application.LoadLevel("UI_Choose");
+		visit();
+		Host.Frame();
+		Assert.Equal(new[] { false, true }, Shown(new[] { boy, girl }));
 		Host.Tap(ok);
 		Assert.Equal(2, PlayerPrefs.GetInt("CurrCharac"));
 		Assert.Equal("Ready", Application.loadedLevelName);
@@ -274,9 +284,7 @@ public class MenuTests : GameTest
 	{
 		GameObject[] tabs = null, items = null;
 		GameObject send = null, status = null, count = null, coins = null;
-		TakeCoin takeCoin = null;
-		Host.Scene(() => {
-			Sound();
+		System.Action shop = () => Host.Scene(() => {
 			var ready = Make("Ready");
 			ready.AddComponent<Ctr_Ready>().arrItem = tabs = Objects("Tab", 4, ready);
 			send = Make("UI_Tab2", "Untagged", ready);
@@ -286,11 +294,10 @@ public class MenuTests : GameTest
 			status = Make("Txt_Status");
 			foreach (var text in new[] { coins, count, status }) text.AddComponent<TextMesh>();
 			var store = Make("Store");
-			takeCoin = store.AddComponent<TakeCoin>();
-			takeCoin.txtCoin = coins;
+			store.AddComponent<TakeCoin>().txtCoin = coins;
 			var package = Make("Package");
 			package.AddComponent<MarkPackage>().XCoin = count;
-			items = new[] { Make("UI_StarColor"), Make("UI_Shoes") };
+			items = new[] { Make("UI_StarColor"), Make("UI_Sweet") };
 			foreach (var item in items) {
 				var c = item.AddComponent<Ctr_Item>();
 				c.StoreReady = store;
@@ -299,9 +306,15 @@ public class MenuTests : GameTest
 				c.speedIcon = 0.1f;
 			}
 		});
+		PlayerPrefs.SetInt("C_MarkMonster", 100);
+		shop();
 		Host.Frame();
+		Assert.Equal("100", coins.GetComponent<TextMesh>().text);
+		Host.Tap(send);
+		Assert.Equal(new[] { false, true, false, false }, Shown(tabs));
 		Host.Tap(items[0]);
-		Assert.Equal("245", coins.GetComponent<TextMesh>().text);
+		Assert.Equal("45", coins.GetComponent<TextMesh>().text);
+		Assert.Equal(45, PlayerPrefs.GetInt("C_MarkMonster"));
 		Assert.Equal("x1", count.GetComponent<TextMesh>().text);
 		Assert.Equal(1, PlayerPrefs.GetInt("S_StarColor"));
 		Host.Frame();
@@ -309,15 +322,15 @@ public class MenuTests : GameTest
 		Host.Wait(2.1f);
 		Assert.False(items[0]);
 
-		PlayerPrefs.SetInt("C_MarkMonster", 20);
-		takeCoin.mark_Coin = 20;
+		Application.LoadLevel("Ready");
+		shop();
+		Host.Frame();
+		Assert.Equal("45", coins.GetComponent<TextMesh>().text);
+		Assert.Equal(new[] { false, true, false, false }, Shown(tabs));
 		Host.Tap(items[1]);
 		Assert.Equal("You don't enought money!!!", status.GetComponent<TextMesh>().text);
-		Assert.Equal(20, takeCoin.mark_Coin);
-		Assert.False(PlayerPrefs.HasKey("S_Shoes"));
-
-		Host.Tap(send);
-		Assert.Equal(new[] { false, true, false, false }, Shown(tabs));
+		Assert.Equal(45, PlayerPrefs.GetInt("C_MarkMonster"));
+		Assert.False(PlayerPrefs.HasKey("S_Sweet"));
 
 		var icon = Make("Icon");
 		var fly = Make("Fly").AddComponent<FlyItem>();

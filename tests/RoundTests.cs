@@ -12,7 +12,7 @@ public class RoundTests : GameTest
 		Host.Enter(r.player, r.cell);
 		Host.Tap(r.button);
 		Host.Frame();
-		var bomb = GameObject.Find("Bomb(Clone)");
+		var bomb = GameObject.Find("Bomb");
 		Assert.Equal(r.cell.transform.position, bomb.transform.position);
 
 		Host.Wait(3.9f);
@@ -31,26 +31,25 @@ public class RoundTests : GameTest
 		Assert.Equal(5, PlayerPrefs.GetInt("C_MarkMonster"));
 	}
 
-	static Touch Finger(float x, float y, TouchPhase phase)
+	static void Touch(float x, float y, TouchPhase phase)
 	{
-		return new Touch { position = new Vector2(x, y), phase = phase };
+		Host.Touches(new Touch { position = new Vector2(x, y), phase = phase });
+		Host.Frame();
 	}
 
-	static void Drag(int frames)
+	static void Hold(float fromX, float fromY, float toX, float toY)
 	{
-		for (int i = 0; i < frames; i++) {
-			Host.Touches(Finger(160, 96, TouchPhase.Moved));
-			Host.Frame();
-		}
+		Touch(fromX, fromY, TouchPhase.Began);
+		for (int i = 0; i < 4; i++) Touch(toX, toY, TouchPhase.Moved);
 	}
 
+	/// <summary>A drag across the stick (160 px wide) that is almost straight: 120 px right and 5 px
+	/// up, then the finger lifts.</summary>
 	static void Swipe()
 	{
-		Host.Touches(Finger(80, 80, TouchPhase.Began));
+		Hold(20, 80, 140, 85);
+		Touch(140, 85, TouchPhase.Ended);
 		Host.Frame();
-		Drag(4);
-		Host.Touches(Finger(160, 96, TouchPhase.Ended));
-		Host.Frame(2);
 	}
 
 	[Fact]
@@ -61,16 +60,20 @@ public class RoundTests : GameTest
 		wall.AddComponent<Collider>();
 		wall.AddComponent<CheckTriggerRight>();
 		Host.Frame();
-		Host.Touches(Finger(80, 80, TouchPhase.Began));
-		Host.Frame();
-		Drag(4);
+		Hold(20, 80, 140, 85);
 		Assert.Equal("left", r.anim.GetComponent<Animator>().trigger);
 		Assert.Equal(-1f, r.anim.transform.localScale.x);
-		Host.Touches(Finger(160, 96, TouchPhase.Ended));
-		Host.Frame(2);
+		Touch(140, 85, TouchPhase.Ended);
+		Host.Frame();
 		Assert.Equal("idleLeft", r.anim.GetComponent<Animator>().trigger);
 		Assert.Equal(0.2f, r.player.transform.position.x, 3);
 		Assert.Equal(0f, r.player.transform.position.y);
+
+		Hold(80, 140, 75, 20);
+		Assert.Equal("down", r.anim.GetComponent<Animator>().trigger);
+		Touch(75, 20, TouchPhase.Ended);
+		Assert.Equal(0.2f, r.player.transform.position.x, 3);
+		Assert.Equal(-0.2f, r.player.transform.position.y, 3);
 
 		Host.Enter(wall, r.player);
 		Swipe();
@@ -115,11 +118,7 @@ public class RoundTests : GameTest
 	public void MultiBombBuffRearmsAtOnceAndBlowsEveryBombAtFiveSeconds()
 	{
 		var r = Round.Build();
-		var pack = Host.Prefab("Pack");
-		var bomb = Make("Bomb", "T_Bomb", pack);
-		bomb.AddComponent<CircleCollider2D>();
-		bomb.AddComponent<ActiveBomp>().callEffect = r.blastPrefab;
-		r.takeBomp.prefat = pack;
+		r.bombPrefab.tag = "T_Bomb";
 		GameObject.FindWithTag("AwakeAvtiveBom").GetComponent<AwakeActiveBon>().setBool(true);
 		Host.Frame();
 		Host.Tap(r.button);
@@ -163,11 +162,14 @@ public class RoundTests : GameTest
 	[Fact]
 	public void RoundSetUpPlacesBoughtItemsMonstersScoreSpeedAndHoldersOnce()
 	{
+		PlayerPrefs.SetInt("S_StarColor", 1);
 		PlayerPrefs.SetInt("S_Sweet", 2);
 		PlayerPrefs.SetInt("SaveSpeed", 3);
 		PlayerPrefs.SetInt("C_MarkMonster", 40);
 		PlayerPrefs.SetInt("SaveSa", 1);
 		var r = Round.Build();
+		r.character.StoreStarColor = Host.Prefab("Star");
+		r.character.StoreStarColor.tag = "T_Star";
 		r.character.StoreSweet = Host.Prefab("Sweet");
 		r.character.StoreSweet.tag = "T_Sweet";
 		var spawner = Make("Monsters").AddComponent<S_CallPrefatMon>();
@@ -185,9 +187,11 @@ public class RoundTests : GameTest
 		Assert.Equal(2, sweets.Length);
 		Assert.All(sweets, s => Assert.Equal(new Vector3(1, 1, 0), s.transform.position));
 		Assert.False(PlayerPrefs.HasKey("S_Sweet"));
+		Assert.Single(GameObject.FindGameObjectsWithTag("T_Star"));
+		Assert.False(PlayerPrefs.HasKey("S_StarColor"));
 		Assert.Equal(new[] { 1f, 3f }, GameObject.FindGameObjectsWithTag("Mon").Select(m => m.transform.position.x));
-		// 0.05 + 3 * 0.02 from Ctr_Charater, and the one step TakeBomp re-applies at its start.
-		Assert.Equal(0.13f, r.character.speedX, 3);
+		Assert.Equal(0.11f, r.character.speedX, 3);
+		Assert.Equal(0.11f, r.character.speedY, 3);
 		Assert.Equal("40", r.mark.guiText.text);
 		Assert.Same(r.anim.transform, light.transform.parent);
 		Assert.Equal(0.57f, light.transform.localPosition.y, 3);
@@ -284,6 +288,24 @@ public class RoundTests : GameTest
 		Assert.Equal(x, r.monster.transform.position.x);
 		Host.Collide(r.monster, r.player);
 		Assert.Equal("cry", r.anim.GetComponent<Animator>().trigger);
+
+		// Boxed in above, below and to the right: the 2-second turn picks the free left side.
+		Host.Reset();
+		r = Round.Build();
+		foreach (var at in new[] { new Vector3(1, 4, 0), new Vector3(1, 2, 0), new Vector3(2, 3, 0) }) {
+			var box = Make("Wall", "T_Box");
+			box.layer = LayerMask.NameToLayer("Box");
+			box.transform.position = at;
+			box.AddComponent<BoxCollider2D>();
+		}
+		var monster = r.monster.GetComponent<Ctr_Monster>();
+		monster.LockMonster();
+		Host.Wait(2.05f);
+		monster.isLockMonster = false;
+		Host.Frame(10);
+		Assert.Equal(0.9f, r.monster.transform.position.x, 3);
+		Assert.True(r.monster.transform.localScale.x > 0);
+		Assert.Equal("MLeft", r.monster.GetComponent<Animator>().trigger);
 	}
 
 	[Fact]
@@ -295,6 +317,8 @@ public class RoundTests : GameTest
 		Host.Wait(120.5f);
 		Assert.Equal("0", r.character.Store_Time.text);
 		Assert.True(Find("TimeOver(Clone)"));
+		Host.Frame();
+		Assert.True(Find("MenuFail(Clone)"));
 
 		Host.Reset();
 		r = Round.Build();
@@ -332,15 +356,21 @@ public class RoundTests : GameTest
 		var sound = r.sound.GetComponent<SoundControl>();
 		sound._Win = new AudioClip();
 		Host.Frame();
+		var second = Make("Monster2", "T_Monster");
+		second.AddComponent<BoxCollider2D>();
 		var blast = (GameObject)Object.Instantiate(r.blastPrefab, new Vector3(), Quaternion.identity);
 		Host.Frame();
 		Host.Enter(blast, r.monster);
+		Host.Frame(3);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("T_End"));
+		Assert.False(PlayerPrefs.HasKey("saveMap"));
+		Host.Enter(blast, second);
 		Host.Frame(3);
 		Assert.Single(GameObject.FindGameObjectsWithTag("T_End"));
 		Assert.Equal(3, PlayerPrefs.GetInt("saveMap"));
 		Host.Wait(2.8f);
 		Assert.False(Find("Beetle(Clone)"));
-		Host.Wait(0.2f);
+		Host.Wait(0.3f);
 		Assert.True(Find("Beetle(Clone)"));
 		Assert.False(Find("CirWave(Clone)"));
 		Host.Wait(2);
