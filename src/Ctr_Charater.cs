@@ -323,9 +323,10 @@ public class Ctr_Charater : MonoBehaviour
         {
             if (mainCharacter)
             {
-                // Dead zone of 0.015 on each axis; inside it no movement happens. The larger
-                // component picks a single axis, so the character never moves diagonally.
-                if (posX<-0.015&&posY<-0.015)
+                // No movement while both axes stay within 0.015. Each quadrant takes the other axis
+                // up to 0.015 past zero, so a straight push moves too. The larger component picks a
+                // single axis, so the character never moves diagonally.
+                if (posX<-0.015&&posY<0.015)
                 {
                     if (posX < posY)
                     {
@@ -353,7 +354,7 @@ public class Ctr_Charater : MonoBehaviour
 
               }
                 
-                if (posX < -0.015 && posY > 0.015)
+                if (posX < 0.015 && posY > 0.015)
                 {
                     if (-posX > posY)
                     {
@@ -378,7 +379,7 @@ public class Ctr_Charater : MonoBehaviour
                 }
 
 
-                if (posX > 0.015 && posY < -0.015)
+                if (posX > -0.015 && posY < -0.015)
                 {
                     if (posX > -posY)
                     {
@@ -403,7 +404,7 @@ public class Ctr_Charater : MonoBehaviour
                 }
 
 
-                if (posX > 0.015 && posY > 0.015)
+                if (posX > 0.015 && posY > -0.015)
                 {
                     if (posX > posY)
                     {

@@ -65,8 +65,8 @@ public class DetroyFire : MonoBehaviour {
         monster = GameObject.FindGameObjectsWithTag("T_Monster");
 
         // The tag search runs every frame. hasEndGame keeps the end sequence to one spawn per
-        // blast.
-        if (monster.Length == 0 && !hasEndGame)
+        // blast, and none spawns while an EndGame already runs.
+        if (monster.Length == 0 && !hasEndGame && !FindObjectOfType(typeof(EndGame)))
         {
             Instantiate(callEndGame, this.transform.position, Quaternion.identity);
             hasEndGame = true;
@@ -220,8 +220,8 @@ public class DetroyFire : MonoBehaviour {
             Instantiate(Store_EatCoin, this.transform.position, Quaternion.identity);
 
             // Each monster adds 1 to saveM and 5 to the score, so three monsters raise the score
-            // by 15.
-            m++;
+            // by 15. Both are read afresh, so blasts alive at once all count.
+            m = PlayerPrefs.GetInt("saveM") + 1;
             PlayerPrefs.SetInt("saveM", m);
             PlayerPrefs.Save();
             EatMonster();
@@ -231,7 +231,7 @@ public class DetroyFire : MonoBehaviour {
 
     private void EatMonster() {
 
-        C_MarkMonster += 5;
+        C_MarkMonster = PlayerPrefs.GetInt("C_MarkMonster") + 5;
         saveIn();
         Store_Mark.guiText.text = C_MarkMonster.ToString();
     }

@@ -55,7 +55,7 @@ public class VolumeControll : MonoBehaviour {
 
 			PlayerPrefs.SetInt("volume",0);
 			PlayerPrefs.Save();
-			StoreSoundAll.GetComponent<AudioSource>().mute = false;
+			StoreSoundAll.GetComponent<AudioSource>().mute = true;
 
 
 	         GameObject.FindGameObjectWithTag("T_Sound").GetComponent<SoundControl>().mute();
@@ -68,6 +68,7 @@ public class VolumeControll : MonoBehaviour {
 
 			PlayerPrefs.SetInt("volume",100);
 			PlayerPrefs.Save();
+			StoreSoundAll.GetComponent<AudioSource>().mute = false;
 
 			GameObject.FindGameObjectWithTag("T_Sound").GetComponent<SoundControl>().unmute();
 		}

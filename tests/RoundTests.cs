@@ -43,12 +43,12 @@ public class RoundTests : GameTest
 		for (int i = 0; i < 4; i++) Touch(toX, toY, TouchPhase.Moved);
 	}
 
-	/// <summary>A drag across the stick (160 px wide) that is almost straight: 120 px right and 5 px
-	/// up, then the finger lifts.</summary>
+	/// <summary>A straight drag across the stick (160 px wide), 120 px right, then the finger
+	/// lifts.</summary>
 	static void Swipe()
 	{
-		Hold(20, 80, 140, 85);
-		Touch(140, 85, TouchPhase.Ended);
+		Hold(20, 80, 140, 80);
+		Touch(140, 80, TouchPhase.Ended);
 		Host.Frame();
 	}
 
@@ -359,13 +359,16 @@ public class RoundTests : GameTest
 		var second = Make("Monster2", "T_Monster");
 		second.AddComponent<BoxCollider2D>();
 		var blast = (GameObject)Object.Instantiate(r.blastPrefab, new Vector3(), Quaternion.identity);
+		var other = (GameObject)Object.Instantiate(r.blastPrefab, new Vector3(), Quaternion.identity);
 		Host.Frame();
 		Host.Enter(blast, r.monster);
 		Host.Frame(3);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("T_End"));
 		Assert.False(PlayerPrefs.HasKey("saveMap"));
-		Host.Enter(blast, second);
+		Host.Enter(other, second);
 		Host.Frame(3);
+		Assert.Equal(10, PlayerPrefs.GetInt("C_MarkMonster"));
+		Assert.Equal(2, PlayerPrefs.GetInt("saveM"));
 		Assert.Single(GameObject.FindGameObjectsWithTag("T_End"));
 		Assert.Equal(3, PlayerPrefs.GetInt("saveMap"));
 		Host.Wait(2.8f);

@@ -53,11 +53,11 @@ public class SoundAdEffectTests : GameTest
 	public void VolumeButtonTogglesMuteSavesItAndShowsTheOverlay()
 	{
 		var sound = Sound();
-		GameObject button = null, overlay = null;
+		GameObject button = null, overlay = null, manager = null;
 		Host.Scene(() => {
 			overlay = Make("iLoaM");
 			overlay.AddComponent<SpriteRenderer>();
-			var manager = Make("Manager");
+			manager = Make("Manager");
 			manager.AddComponent<AudioSource>();
 			button = With<VolumeControll>("UI_Volume");
 			var volume = button.GetComponent<VolumeControll>();
@@ -69,7 +69,9 @@ public class SoundAdEffectTests : GameTest
 		Assert.Equal(0.8f, overlay.GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(0, PlayerPrefs.GetInt("volume"));
 		Assert.Equal(0, sound.audio.volume);
+		Assert.True(manager.GetComponent<AudioSource>().mute);
 		Host.Tap(button);
+		Assert.False(manager.GetComponent<AudioSource>().mute);
 		Assert.Equal(0f, overlay.GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(100, PlayerPrefs.GetInt("volume"));
 		Assert.Equal(1, sound.audio.volume);
