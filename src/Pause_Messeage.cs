@@ -1,11 +1,8 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class Pause_Messeage : MonoBehaviour {
 
     public GameObject CallMenuPause;
-
-    private static Dictionary<string, int> ae;
 
     private void OnMouseDown() {
 
