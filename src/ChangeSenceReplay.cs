@@ -19,7 +19,7 @@ public class ChangeSenceReplay : MonoBehaviour {
 	/// Stops the current audio, plays the click and unlocks scene audio before reloading.
 	/// </summary>
 	void OnMouseDown() {
-		GameObject.FindGameObjectWithTag("T_Sound").GetComponent<AudioSource>().audio.Stop();
+		GameObject.FindGameObjectWithTag("T_Sound").GetComponent<AudioSource>().Stop();
 		GameObject.FindGameObjectWithTag("T_Sound").GetComponent<SoundControl>().PlaySound(soundState.Button);
 		GameObject.FindGameObjectWithTag("T_Sound").GetComponent<SoundControl>().hasLockAudioSence = false;
 

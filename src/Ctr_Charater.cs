@@ -192,7 +192,7 @@ public class Ctr_Charater : MonoBehaviour
 
         // Round timer starts here; setTime resets it from outside.
         startTime = Time.time;
-        Store_Level.guiText.fontSize = Screen.width / 36;
+        Store_Level.fontSize = Screen.width / 36;
         lasttime = Time.time;
         checkPutBomp = true;
         // Score carries over from the saved value and starts at 0 when none exists.
@@ -205,8 +205,8 @@ public class Ctr_Charater : MonoBehaviour
             C_MarkMonster = 0;
         }
 
-        Store_Mark.guiText.text = C_MarkMonster.ToString();
-        Store_Mark.guiText.fontSize = Screen.width / 36;
+        Store_Mark.text = C_MarkMonster.ToString();
+        Store_Mark.fontSize = Screen.width / 36;
 	}
 
     void isLockC()
@@ -285,7 +285,7 @@ public class Ctr_Charater : MonoBehaviour
                 }
             }
         }
-        Store_Time.guiText.fontSize = Screen.width / 36;
+        Store_Time.fontSize = Screen.width / 36;
 
         if (!hasFaild)
         {
@@ -299,8 +299,7 @@ public class Ctr_Charater : MonoBehaviour
             // countdown stop on the next frame.
             if (thoigian == 0)
             {
-                GameObject B= (GameObject) Instantiate (Store_TimeOver, new Vector2 (-0.40379f,-3.5615f), Quaternion.identity);
-                Destroy(B.gameObject, 2.0f);
+                Destroy(Instantiate (Store_TimeOver, new Vector2 (-0.40379f,-3.5615f), Quaternion.identity), 2.0f);
                 GameObject.FindGameObjectWithTag("T_Sound").
                     GetComponent<SoundControl>().PlaySound(soundState.Faild);
                 GameObject.FindGameObjectWithTag("T_Sound").
@@ -420,7 +419,7 @@ public class Ctr_Charater : MonoBehaviour
                     {
                         if (!willUp)
                         {
-                            mainCharacter.transform.Translate(0, speedY * 1, 0);
+                            mainCharacter.transform.Translate(0, speedY, 0);
                             ani.SetTrigger("up");
                          dir = 3;                           
                         }

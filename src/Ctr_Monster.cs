@@ -87,7 +87,7 @@ public class Ctr_Monster : MonoBehaviour
 	{
 		// Each ray is 2 units long and only hits the Box layer; a clear path stores the direction
 		// code, a blocked one stores 0.
-		RaycastHit2D check1 = Physics2D.Raycast ((Vector2)transform.position, new Vector2 (0, 1), 2F, LayerMask.GetMask ("Box"));
+		RaycastHit2D check1 = Physics2D.Raycast (transform.position, new Vector2 (0, 1), 2F, LayerMask.GetMask ("Box"));
 
 		if (check1.transform == null) {
 			A [0] = 1;
@@ -95,21 +95,21 @@ public class Ctr_Monster : MonoBehaviour
 			A [0] = 0;
 		}
 		
-		RaycastHit2D check2 = Physics2D.Raycast ((Vector2)transform.position, new Vector2 (0, -1), 2F, LayerMask.GetMask ("Box"));
+		RaycastHit2D check2 = Physics2D.Raycast (transform.position, new Vector2 (0, -1), 2F, LayerMask.GetMask ("Box"));
 
 		if (check2.transform == null) {
 			A [1] = 3;
 		} else {
 			A [1] = 0;
 		}
-		RaycastHit2D check3 = Physics2D.Raycast ((Vector2)transform.position, new Vector2 (1, 0), 2F, LayerMask.GetMask ("Box"));
+		RaycastHit2D check3 = Physics2D.Raycast (transform.position, new Vector2 (1, 0), 2F, LayerMask.GetMask ("Box"));
 		
 		if (check3.transform == null) {
 			A [2] = 2;
 		} else {
 			A [2] = 0;
 		}
-		RaycastHit2D check4 = Physics2D.Raycast ((Vector2)transform.position, new Vector2 (-1, 0), 2F, LayerMask.GetMask ("Box"));
+		RaycastHit2D check4 = Physics2D.Raycast (transform.position, new Vector2 (-1, 0), 2F, LayerMask.GetMask ("Box"));
 		if (check4.transform == null) {
 			A [3] = 4;
 		} else {

@@ -176,8 +176,7 @@ public class DetroyFire : MonoBehaviour {
 
         if (Other.tag == "Cir")
         {
-          GameObject Gs = (GameObject)Instantiate(ANI, Other.transform.position, Quaternion.identity);
-          Destroy(Gs.gameObject,1);
+          Destroy(Instantiate(ANI, Other.transform.position, Quaternion.identity),1);
         }
 
        

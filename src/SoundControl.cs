@@ -36,7 +36,7 @@ public class SoundControl : MonoBehaviour
 		if ( PlayerPrefs.HasKey ("volume") )
 		{
 		// A stored 100 becomes 1 after AudioSource clamping; 0 mutes.
-		audio.volume =(float)PlayerPrefs.GetInt ("volume");
+		audio.volume =PlayerPrefs.GetInt ("volume");
 
 		}
 		else
