@@ -76,7 +76,7 @@ public class Ctr_Charater : MonoBehaviour
     }
 
     bool hasChoosedAnim;
-    int x;
+    int itemCount;
     public int t;
 	void Start ()
 	{
@@ -90,8 +90,8 @@ public class Ctr_Charater : MonoBehaviour
         // then deletes the key so the items are used only once.
         if(PlayerPrefs.HasKey("S_StarColor"))
         {
-            x = PlayerPrefs.GetInt("S_StarColor");
-            for(int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_StarColor");
+            for(int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -102,8 +102,8 @@ public class Ctr_Charater : MonoBehaviour
 
         if(PlayerPrefs.HasKey("S_Sweet"))
         {
-            x = PlayerPrefs.GetInt("S_Sweet");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Sweet");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -113,8 +113,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_BastBall"))
         {
-            x = PlayerPrefs.GetInt("S_BastBall");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_BastBall");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -125,8 +125,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_Whistle"))
         {
-            x = PlayerPrefs.GetInt("S_Whistle");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Whistle");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -136,8 +136,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_Bird"))
         {
-            x = PlayerPrefs.GetInt("S_Bird");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Bird");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -147,8 +147,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_Add"))
         {
-            x = PlayerPrefs.GetInt("S_Add");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Add");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -158,8 +158,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_Clock"))
         {
-            x = PlayerPrefs.GetInt("S_Clock");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Clock");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -169,8 +169,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_Glass"))
         {
-            x = PlayerPrefs.GetInt("S_Glass");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Glass");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;
@@ -180,8 +180,8 @@ public class Ctr_Charater : MonoBehaviour
         }
         if(PlayerPrefs.HasKey("S_Shoes"))
         {
-            x = PlayerPrefs.GetInt("S_Shoes");
-            for (int i = 0; i < x; i++)
+            itemCount = PlayerPrefs.GetInt("S_Shoes");
+            for (int i = 0; i < itemCount; i++)
             {
                 rdom = UnityEngine.Random.Range(0, ArrCir.Length);
                 Vector2 tmp = ArrCir[rdom].transform.position;

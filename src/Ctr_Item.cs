@@ -27,8 +27,8 @@ public class Ctr_Item : MonoBehaviour {
 	private bool checkMark;
 
 	public bool hasFly;
-	int s;
-	int c;
+	int boughtCount;
+	int coins;
 	public int need;
 	private TakeCoin takeCoin;
 
@@ -123,20 +123,20 @@ public class Ctr_Item : MonoBehaviour {
 		{
 		case "UI_StarColor":
 
-			// If the key is missing, c keeps its value from an earlier tap, or 0 on the first one,
-			// which shows the message.
+			// If the key is missing, coins keeps its value from an earlier tap, or 0 on the first
+			// one, which shows the message.
 			if (PlayerPrefs.HasKey ("C_MarkMonster")) {
-				c = PlayerPrefs.GetInt ("C_MarkMonster");
+				coins = PlayerPrefs.GetInt ("C_MarkMonster");
 			}
 
-			if (c < 55) {
+			if (coins < 55) {
 					txtStatus.GetComponent<TextMesh> ().text = "You don't enought money";
 			}
 
 			fly1 = !fly1;
 
 			// The purchase goes ahead only when getMark returns true for this price. That result,
-			// not c, decides, and a success overwrites any message set above.
+			// not coins, decides, and a success overwrites any message set above.
 			if (StoreReady.GetComponent<TakeCoin>().getMark(55))
 			{
 				txtStatus.GetComponent<TextMesh>().text = " ";
@@ -149,11 +149,11 @@ public class Ctr_Item : MonoBehaviour {
 
 				if (PlayerPrefs.HasKey("saveMark"))
 				{
-					s = PlayerPrefs.GetInt("saveMark");
+					boughtCount = PlayerPrefs.GetInt("saveMark");
 						// Ownership is written only for a positive saveMark, and the item key
 						// takes that value, not a plain flag.
-						if (s > 0){
-							PlayerPrefs.SetInt("S_StarColor",s);
+						if (boughtCount > 0){
+							PlayerPrefs.SetInt("S_StarColor",boughtCount);
 							PlayerPrefs.Save ();
 					}
 
@@ -170,11 +170,11 @@ public class Ctr_Item : MonoBehaviour {
 
 			if (PlayerPrefs.HasKey ("C_MarkMonster")) {
 				
-				c = PlayerPrefs.GetInt ("C_MarkMonster");
+				coins = PlayerPrefs.GetInt ("C_MarkMonster");
 				
 			}
 
-			if (c < 65) {
+			if (coins < 65) {
 					
 					txtStatus.GetComponent<TextMesh> ().text = "You don't enought money!!!";
 			}
@@ -189,11 +189,11 @@ public class Ctr_Item : MonoBehaviour {
 
 				if (PlayerPrefs.HasKey ("saveMark")) {
 					
-					s = PlayerPrefs.GetInt ("saveMark");
+					boughtCount = PlayerPrefs.GetInt ("saveMark");
 					
-						if (s > 0){
+						if (boughtCount > 0){
 							
-							PlayerPrefs.SetInt ("S_Sweet", s);
+							PlayerPrefs.SetInt ("S_Sweet", boughtCount);
 							PlayerPrefs.Save ();
 					}
 				}					
@@ -212,11 +212,11 @@ public class Ctr_Item : MonoBehaviour {
 
 			if (PlayerPrefs.HasKey ("C_MarkMonster")) {
 				
-				c = PlayerPrefs.GetInt ("C_MarkMonster");
+				coins = PlayerPrefs.GetInt ("C_MarkMonster");
 				
 			}
 				
-			if (c < 30) {
+			if (coins < 30) {
 
 					txtStatus.GetComponent<TextMesh> ().text = "You don't enought money!!!";
 			}
@@ -230,11 +230,11 @@ public class Ctr_Item : MonoBehaviour {
 
 				if (PlayerPrefs.HasKey ("saveMark")) {
 					
-					s = PlayerPrefs.GetInt ("saveMark");
+					boughtCount = PlayerPrefs.GetInt ("saveMark");
 					
-						if (s > 0){
+						if (boughtCount > 0){
 							
-							PlayerPrefs.SetInt ("S_BastBall", s);
+							PlayerPrefs.SetInt ("S_BastBall", boughtCount);
 							PlayerPrefs.Save ();
 					}
 				}
@@ -252,11 +252,11 @@ public class Ctr_Item : MonoBehaviour {
 
 			if (PlayerPrefs.HasKey ("C_MarkMonster")) {
 				
-				c = PlayerPrefs.GetInt ("C_MarkMonster");
+				coins = PlayerPrefs.GetInt ("C_MarkMonster");
 				
 			}
 
-			if (c < 80) {
+			if (coins < 80) {
 
 			txtStatus.GetComponent<TextMesh> ().text = "You don't enought money!!!";
 
@@ -270,11 +270,11 @@ public class Ctr_Item : MonoBehaviour {
 
 				if (PlayerPrefs.HasKey ("saveMark")) {
 					
-					s = PlayerPrefs.GetInt ("saveMark");
+					boughtCount = PlayerPrefs.GetInt ("saveMark");
 					
-						if (s > 0){
+						if (boughtCount > 0){
 							
-							PlayerPrefs.SetInt ("S_Whistle", s);
+							PlayerPrefs.SetInt ("S_Whistle", boughtCount);
 							PlayerPrefs.Save ();
 					}
 				}
@@ -298,9 +298,9 @@ public class Ctr_Item : MonoBehaviour {
 
 					if (PlayerPrefs.HasKey ("saveMark")) {
 						
-						s = PlayerPrefs.GetInt ("saveMark");
-						if (s > 0){
-								PlayerPrefs.SetInt ("S_Bird", s);
+						boughtCount = PlayerPrefs.GetInt ("saveMark");
+						if (boughtCount > 0){
+								PlayerPrefs.SetInt ("S_Bird", boughtCount);
 								PlayerPrefs.Save ();
 						}
 				}
@@ -326,9 +326,9 @@ public class Ctr_Item : MonoBehaviour {
 					
 					if (PlayerPrefs.HasKey("saveMark"))
 					{
-						s = PlayerPrefs.GetInt("saveMark");
-						if (s > 0){
-								PlayerPrefs.SetInt("S_Add",s);
+						boughtCount = PlayerPrefs.GetInt("saveMark");
+						if (boughtCount > 0){
+								PlayerPrefs.SetInt("S_Add",boughtCount);
 								PlayerPrefs.Save ();
 						}
 					}
@@ -346,11 +346,11 @@ public class Ctr_Item : MonoBehaviour {
 
 			if (PlayerPrefs.HasKey ("C_MarkMonster")) {
 				
-				c = PlayerPrefs.GetInt ("C_MarkMonster");
+				coins = PlayerPrefs.GetInt ("C_MarkMonster");
 				
 			}
 				
-			if (c < 30) {
+			if (coins < 30) {
 
 				txtStatus.GetComponent<TextMesh> ().text = "You don't enought money!!!";
 
@@ -365,11 +365,11 @@ public class Ctr_Item : MonoBehaviour {
 				
 				if (PlayerPrefs.HasKey ("saveMark")) {
 					
-					s = PlayerPrefs.GetInt ("saveMark");
+					boughtCount = PlayerPrefs.GetInt ("saveMark");
 					
-					if (s > 0){
+					if (boughtCount > 0){
 							
-							PlayerPrefs.SetInt ("S_Clock", s);
+							PlayerPrefs.SetInt ("S_Clock", boughtCount);
 							PlayerPrefs.Save ();
 					}
 				}
@@ -395,11 +395,11 @@ public class Ctr_Item : MonoBehaviour {
 				
 				if (PlayerPrefs.HasKey ("saveMark")) {
 					
-					s = PlayerPrefs.GetInt ("saveMark");
+					boughtCount = PlayerPrefs.GetInt ("saveMark");
 					
-					if (s > 0){
+					if (boughtCount > 0){
 							
-							PlayerPrefs.SetInt ("S_Glass", s);
+							PlayerPrefs.SetInt ("S_Glass", boughtCount);
 							PlayerPrefs.Save ();
 					}
 				}
@@ -419,11 +419,11 @@ public class Ctr_Item : MonoBehaviour {
 
 			if (PlayerPrefs.HasKey ("C_MarkMonster")) {
 				
-				c = PlayerPrefs.GetInt ("C_MarkMonster");
+				coins = PlayerPrefs.GetInt ("C_MarkMonster");
 				
 			}
 				
-			if (c < 45) {
+			if (coins < 45) {
 
 				txtStatus.GetComponent<TextMesh> ().text = "You don't enought money!!!";
 			}
@@ -437,11 +437,11 @@ public class Ctr_Item : MonoBehaviour {
 				
 				if (PlayerPrefs.HasKey ("saveMark")) {
 					
-					s = PlayerPrefs.GetInt ("saveMark");
+					boughtCount = PlayerPrefs.GetInt ("saveMark");
 					
-					if (s > 0){
+					if (boughtCount > 0){
 							
-							PlayerPrefs.SetInt ("S_Shoes", s);
+							PlayerPrefs.SetInt ("S_Shoes", boughtCount);
 							PlayerPrefs.Save ();
 					}
 				}

@@ -8,7 +8,7 @@ public class Ctr_Monster : MonoBehaviour
 	public float currTime, max, LastTime, _lasttime;
 	private float[] distance;
 	public int[] A;
-	private int[] B;
+	private int[] shuffled;
 	private int index, currentIndex, _currentIndex;
 	public float z;
 	public bool lockApp, checkdir, ischeck, isLockMonster;
@@ -115,21 +115,21 @@ public class Ctr_Monster : MonoBehaviour
 		} else {
 			A [3] = 0;
 		}
- 		// Shuffles A into B by picking a random remaining slot and shifting the rest down, after
- 		// clearing the previous direction.
- 		B = new int[4];
+ 		// Shuffles A into shuffled by picking a random remaining slot and shifting the rest down,
+ 		// after clearing the previous direction.
+ 		shuffled = new int[4];
 		for (int i = 0; i < A.Length; i++) {
 			if (A [i] == _currentIndex) {
 				A [i] = 0;
 			}
 			int temp = Random.Range (0, A.Length - i);
-			B [i] = A [temp];
+			shuffled [i] = A [temp];
 			for (int j = temp; j < A.Length - 1; j++) {
 				A [j] = A [j + 1];
 			}
 		}
-		A = B;
-		B = null;
+		A = shuffled;
+		shuffled = null;
 		// The first positive code after shuffling becomes the move; if every side is blocked,
 		// index stays unchanged.
 		for (int i = 0; i < A.Length; i++) {

@@ -8,8 +8,8 @@ public class LevelSenceGo : MonoBehaviour {
 
     private GameObject awake;
 
-    private int a;
-    private int b;
+    private int level;
+    private int map;
 
 	// Use this for initialization
 	void Start () {
@@ -30,15 +30,15 @@ public class LevelSenceGo : MonoBehaviour {
         // Stops the background music before the stage loads.
         GameObject.FindGameObjectWithTag("T_Sound").GetComponent<AudioSource>().Stop();
 
-        a= awake.GetComponent<RunAwake>().GetLv();
-        b = awake.GetComponent<RunAwake>().GetMap();
+        level = awake.GetComponent<RunAwake>().GetLv();
+        map = awake.GetComponent<RunAwake>().GetMap();
        
         // World 1 maps 1 to 9 onto Map_Vital1 to Map_Vital9. Worlds 2 to 4 accept only maps 1 to
         // 3, and load the same Map_Vital1 to Map_Vital3 scenes. Any other world or map loads
         // nothing, and the click only plays the sound. Adding a world or map needs a case here.
-        switch (a) {
+        switch (level) {
             case 1:
-                switch (b) { 
+                switch (map) { 
                     case 1:
                         Application.LoadLevel("Map_Vital1");break;
                      case 2:
@@ -61,7 +61,7 @@ public class LevelSenceGo : MonoBehaviour {
                 }break;
 
             case 2:
-                switch (b)
+                switch (map)
                 {
                     case 1:
                         Application.LoadLevel("Map_Vital1"); break;
@@ -73,7 +73,7 @@ public class LevelSenceGo : MonoBehaviour {
                 }
                 break;
             case 3:
-                switch (b)
+                switch (map)
                 {
                     case 1:
                         Application.LoadLevel("Map_Vital1"); break;
@@ -84,7 +84,7 @@ public class LevelSenceGo : MonoBehaviour {
                 }break;
 
             case 4:
-                switch (b)
+                switch (map)
                 {
                     case 1:
                         Application.LoadLevel("Map_Vital1"); break;

@@ -6,7 +6,7 @@ public class NextLevel : MonoBehaviour {
 
     private int lv;
 
-    private int x;
+    private int map;
 
 	// Use this for initialization
 	void Start () {
@@ -25,11 +25,11 @@ public class NextLevel : MonoBehaviour {
     private void OnMouseDown() {
 
         GameObject.FindGameObjectWithTag("T_Sound").GetComponent<SoundControl>().PlaySound(soundState.Button);
-        x = awake.GetComponent<RunAwake>().GetMap();
-        x++;
-        awake.GetComponent<RunAwake>().SetMap(x);
+        map = awake.GetComponent<RunAwake>().GetMap();
+        map++;
+        awake.GetComponent<RunAwake>().SetMap(map);
 
-        switch (x) {
+        switch (map) {
 
             case 2:
                 Application.LoadLevel("Map_Vital2"); 

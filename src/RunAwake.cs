@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the chosen world (a) and map (b) across scene loads. Both start at 1.
+/// Holds the chosen world (level) and map across scene loads. Both start at 1.
 /// </summary>
 public class RunAwake : MonoBehaviour {
 
-    private int a = 1;
-    private int b = 1;
+    private int level = 1;
+    private int map = 1;
 
 
 
@@ -28,21 +28,21 @@ public class RunAwake : MonoBehaviour {
         
     }
 
-    public void SetLv(int _a) {
+    public void SetLv(int _level) {
 
-        a = _a;
+        level = _level;
     }
-    public void SetMap(int _b) {
+    public void SetMap(int _map) {
 
-        b = _b;
+        map = _map;
     }
 
 
     public int GetLv() {
-        return a;
+        return level;
     }
 
     public int GetMap() {
-        return b;
+        return map;
     }
 }
