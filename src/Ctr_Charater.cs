@@ -85,7 +85,7 @@ public class Ctr_Charater : MonoBehaviour
         ArrCir = GameObject.FindGameObjectsWithTag("Cir");
         checkSpeed();
 
-        int rdom;
+        int spot;
         // Each saved bonus count places that many items at random spawn points, which may repeat,
         // then deletes the key so the items are used only once.
         if(PlayerPrefs.HasKey("S_StarColor"))
@@ -93,8 +93,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_StarColor");
             for(int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreStarColor, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_StarColor");
@@ -105,8 +105,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Sweet");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreSweet, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Sweet");
@@ -116,8 +116,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_BastBall");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreBastBall, tmp, Quaternion.identity);
                 print(tmp);
             }
@@ -128,8 +128,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Whistle");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreWhistle, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Whistle");
@@ -139,8 +139,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Bird");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreBird, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Bird");
@@ -150,8 +150,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Add");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreAdd, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Add");
@@ -161,8 +161,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Clock");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreClock, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Clock");
@@ -172,8 +172,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Glass");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreGlass, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Glass");
@@ -183,8 +183,8 @@ public class Ctr_Charater : MonoBehaviour
             itemCount = PlayerPrefs.GetInt("S_Shoes");
             for (int i = 0; i < itemCount; i++)
             {
-                rdom = UnityEngine.Random.Range(0, ArrCir.Length);
-                Vector2 tmp = ArrCir[rdom].transform.position;
+                spot = UnityEngine.Random.Range(0, ArrCir.Length);
+                Vector2 tmp = ArrCir[spot].transform.position;
                 Instantiate(StoreShoes, tmp, Quaternion.identity);
             }
             PlayerPrefs.DeleteKey("S_Shoes");

@@ -14,7 +14,7 @@ public class MarkPackage : MonoBehaviour {
         
 	}
 	
-    private int m;
+    private int boughtCount;
     private int currMark;
 
 	void Update () {
@@ -22,16 +22,16 @@ public class MarkPackage : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Each call adds one coin to "saveMark". Because m starts at 0 in every scene, the saved count
-    /// restarts from 1.
+    /// Each call adds one coin to "saveMark". Because boughtCount starts at 0 in every scene, the
+    /// saved count restarts from 1.
     /// </summary>
     private void getSumCoin() {
 
-        m++;
-        PlayerPrefs.SetInt("saveMark",m);
+        boughtCount++;
+        PlayerPrefs.SetInt("saveMark",boughtCount);
         PlayerPrefs.Save();
-        m = PlayerPrefs.GetInt("saveMark");
-        XCoin.GetComponent<TextMesh>().text = "x" + m.ToString();
+        boughtCount = PlayerPrefs.GetInt("saveMark");
+        XCoin.GetComponent<TextMesh>().text = "x" + boughtCount.ToString();
      
     }
 }

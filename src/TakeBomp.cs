@@ -110,9 +110,9 @@ public class TakeBomp : MonoBehaviour {
 
 	}
 	
-	void OnCollisionEnter2D(Collision2D a )
+	void OnCollisionEnter2D(Collision2D coll)
 	{
-		if (a.gameObject.tag == "T_Monster") 
+		if (coll.gameObject.tag == "T_Monster") 
 		{
 			currTimeFaild = Time.time;
 			GameObject.FindGameObjectWithTag("T_Sound").
@@ -173,21 +173,21 @@ public class TakeBomp : MonoBehaviour {
 		{
 			CallEatItem();
 			Destroy(Other.gameObject);
-			int sortS;
+			int saveSpeed;
 
 			if (PlayerPrefs.HasKey ("SaveSpeed")) 
 			{
-				sortS = PlayerPrefs.GetInt("SaveSpeed");
+				saveSpeed = PlayerPrefs.GetInt("SaveSpeed");
 			}
 			else
 			{
-				sortS  =0;
+				saveSpeed =0;
 			}
 			// Example: with SaveSpeed at 2, this stores 3 and applies one more speed step now.
-			sortS++;
+			saveSpeed++;
 			transform.parent.SendMessage("InCreaSpeed");
 
-			PlayerPrefs.SetInt("SaveSpeed",sortS);
+			PlayerPrefs.SetInt("SaveSpeed",saveSpeed);
 			PlayerPrefs.Save();
 		}
 
