@@ -16,14 +16,14 @@ public class EndGame : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        callBeetl();
+        callBeetle();
 	}
 
     /// <summary>
     /// Spawned once per cleared stage. Beetle appears after 3 seconds and CirWave after 5, each
     /// only once because of its flag.
     /// </summary>
-    private void callBeetl() {
+    private void callBeetle() {
 
         curTime = Time.time;
 
